@@ -105,8 +105,9 @@ public class Level
 			Trigger (tag, tag);
 
 		// The scene loads: every object but the hidden panels wakes, in the order built.
+		GameObject [] hidden = { gameButtons, gameOver, gameComplete, pause };
 		foreach (GameObject root in Host.objects.Where (go => go.transform.parent == null).ToList ())
-			root.SetActive (!new [] { gameButtons, gameOver, gameComplete, pause }.Contains (root));
+			root.SetActive (!hidden.Contains (root));
 	}
 
 	// Finds an object by name, inactive ones too; null when there is none.

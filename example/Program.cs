@@ -75,9 +75,9 @@ static class Program
 		Transform starOn = Level.Named ("StarOn").transform;
 		Console.WriteLine ("rings " + RingsControlScript.ringsCount + " of " + RingsControlScript.totalRings + ", stars shown " + Enumerable.Range (0, 3).Count (i => starOn.GetChild (i).GetComponent<Image> ().enabled) + ", Level1Stars saved " + PlayerPrefs.GetInt ("Level1Stars") + ", Controls " + PlayerPrefs.GetInt ("Controls"));
 		Console.WriteLine ("scene asked " + (Application.sceneAsked ?? "none") + ", address opened " + (Application.urlOpened ?? "none"));
-		GameObject [] spawned = Host.objects.Where (go => go.name == "Ball(Clone)").ToArray ();
+		Transform [] spawned = Host.objects.Where (go => go.name == "Ball(Clone)").Select (go => go.transform).ToArray ();
 		if (spawned.Length > 0)
-			Console.WriteLine ("spawned " + spawned.Length + ", the last at " + spawned.Last ().transform.position + " turned " + spawned.Last ().transform.localEulerAngles + " scaled " + spawned.Last ().transform.localScale);
+			Console.WriteLine ("spawned " + spawned.Length + ", the last at " + spawned [spawned.Length - 1].position + " turned " + spawned [spawned.Length - 1].localEulerAngles + " scaled " + spawned [spawned.Length - 1].localScale);
 		foreach (string call in AndroidJavaObject.calls)
 			Console.WriteLine ("android: " + call);
 	}

@@ -60,8 +60,6 @@ public class Level
 		controller.swatAnim = anim;
 		controller.BTN = BTN;
 		soldier.AddComponent<RopeScript> ().hang = hang;
-		// LadderScript hears "Ground" before NetWallScript, whose Ground message turns the soldier's
-		// own script on, and that clears OnLadder.
 		soldier.AddComponent<LadderScript> ();
 		soldier.AddComponent<NetWallScript> ();
 		soldier.AddComponent<PoolScipt> ();

@@ -90,7 +90,7 @@ public class NetWallScript : MonoBehaviour
 
 	}
 	void OnTriggerEnter(Collider other){
-		if (other.GetComponent<Collider> ().tag == "Ground") {
+		if (other.GetComponent<Collider> ().tag == "Ground" && enabled) {
 			GetComponent<SoliderControllerScript>().enabled = true;
 			GetComponent<NetWallScript>().enabled = false;
 			swatAnim.runtimeAnimatorController = Origional_Animator;

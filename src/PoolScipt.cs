@@ -81,7 +81,7 @@ public class PoolScipt : MonoBehaviour
 			gameObject.transform.Translate (Vector3.back * Time.deltaTime * 0.6f);
 
 			StopAllAnimations ();
-			PlayAnimation (1);
+			PlayAnimation (2);
 		}	
 	}
 	void PlayAnimation(int anim){
@@ -91,6 +91,8 @@ public class PoolScipt : MonoBehaviour
 			cPs.radius = 0;
 			cPs.height = 0;
 
+		}else if (anim == 2){
+			swatAnim.SetBool ("SwimBack", true);
 		}
 
 	}

@@ -143,11 +143,9 @@ public class ModeTests : Scene
 		Play ();
 		Act ("Ladder");
 		Frames (100);
-		// NetWallScript's Ground message turns the soldier's own script on at any time; the ladder
-		// itself keeps control until OnLadder.
+		// Neither the ladder nor the net wall, which is not in use, hands back before OnLadder.
 		Touch (soldier, "Enter", "Ground");
-		Assert.True (soldier.GetComponent<LadderScript> ().enabled);
-		Assert.Equal ("LadderScriptAnim", level.anim.runtimeAnimatorController.name);
+		AssertMode<LadderScript> ("LadderScriptAnim");
 	}
 
 	[Fact]

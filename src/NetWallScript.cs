@@ -23,10 +23,6 @@ public class NetWallScript : MonoBehaviour
 		
 	}
 	public void StopAllAnimations() {
-		float HorizontalValue = PlayerPrefs.GetFloat ("HorizintalValue");
-		float VerticalValue = PlayerPrefs.GetFloat ("VerticalValue");
-		HorizontalValue = 0;
-		VerticalValue = 0;
 		swatAnim.SetBool ("WallUp", false);
 		swatAnim.SetBool ("WallDown", false);
 		

@@ -29,10 +29,6 @@ public class PoolScipt : MonoBehaviour
 		cPs = GetComponent<CapsuleCollider> ();
 	}
 	public void StopAllAnimations() {
-		float HorizontalValue = PlayerPrefs.GetFloat ("HorizintalValue");
-		float VerticalValue = PlayerPrefs.GetFloat ("VerticalValue");
-		HorizontalValue = 0;
-		VerticalValue = 0;
 		swatAnim.SetBool ("SwimForward", false);
 		swatAnim.SetBool ("SwimBack", false);
 		swatAnim.SetBool ("SwimStand", false);

@@ -26,10 +26,6 @@ public class RopeScript : MonoBehaviour
 		
 	}
 	public void StopAllAnimations() {
-		float HorizontalValue = PlayerPrefs.GetFloat ("HorizintalValue");
-		float VerticalValue = PlayerPrefs.GetFloat ("VerticalValue");
-		HorizontalValue = 0;
-		VerticalValue = 0;
 		swatAnim.SetBool ("RopeUp", false);
 		swatAnim.SetBool ("RopeDown", false);
 		swatAnim.SetBool ("HangRight", false);

@@ -25,7 +25,7 @@ public class StarClass : MonoBehaviour {
 	public static void CheckLevelProgress () {
 		noOfBallDropped = RingsControlScript.ringsCount;
 		// Example: 6 of 10 rings gives 60 percent, which reaches the 50 percent target.
-		float percent = (((float)noOfBallDropped) / ((float)RingsControlScript.totalRings)) * 100.0f;
+		float percent = (((float)noOfBallDropped) / RingsControlScript.totalRings) * 100.0f;
 		print ("Level Progress : " + percent);
 		if (percent >= 50) {
 			print ("In Condition");
@@ -40,7 +40,7 @@ public class StarClass : MonoBehaviour {
 	static void GiveRating (int level) {
 		GameObject star_parent = GameObject.Find ("StarOn");
 
-		float percent = (((float)noOfBallDropped) / ((float)RingsControlScript.totalRings)) * 100.0f;
+		float percent = (((float)noOfBallDropped) / RingsControlScript.totalRings) * 100.0f;
 
 		// For 3 Stars.
 		if (percent == 100.0f) {
